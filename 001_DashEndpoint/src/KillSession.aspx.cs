@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using MqUtilsNET;
+using MqCenCore;
+
+namespace DashEndpoint
+{
+    public partial class KillSession : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            MqCenSession mqSession = new MqCenSession();
+            mqSession.CloseSession();
+
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Vector.Networks.MqSIPComponent
+{
+    public delegate void MyEventHandler(string strCaller);
+}
