@@ -80,6 +80,18 @@ namespace MqWrkHrs
             public MqSDate[] Exceptions() {
                 return m_ArrExceptionDates;
             }
+
+            /// <summary>
+            /// Appends an exception date; a year of MqSDate.ALL_YEARS makes it a yearly date
+            /// </summary>
+            /// <param name="intYear"></param>
+            /// <param name="intMonth"></param>
+            /// <param name="intDay"></param>
+            /// <remarks></remarks>
+            public void AddExceptionDate(int intYear, int intMonth, int intDay) {
+                Array.Resize(ref m_ArrExceptionDates, m_ArrExceptionDates.Length + 1);
+                m_ArrExceptionDates[m_ArrExceptionDates.Length - 1] = new MqSDate(intYear, intMonth, intDay);
+            }
         #endregion
 
         #region "   Properties  "
