@@ -267,6 +267,15 @@ namespace CHILKATMAILLib {
         public extern virtual int SendEmail2([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ChilkatEmail email);
 
         #endregion
+
+        #region Events
+        /// <summary>
+        /// The runtime joins these to the component's source interface through the event provider.
+        /// </summary>
+        public virtual extern event _IChilkatMailManEvents_SendPercentDoneEventHandler SendPercentDone;
+
+        public virtual extern event _IChilkatMailManEvents_ReadPercentDoneEventHandler ReadPercentDone;
+        #endregion
     }
 
     /// <summary>

@@ -27,15 +27,13 @@ namespace CHILKATMAILLib {
 	
 	
 	/// <summary>
-	/// Hidden and not COM visible, so this delegate is only used to hook the events up from .NET
+	/// Not COM visible, so this delegate is only used to hook the events up from .NET
 	/// code.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
 	[System.Runtime.InteropServices.ComVisible(false)]
 	public delegate void _IChilkatMailManEvents_SendPercentDoneEventHandler([System.Runtime.InteropServices.In] int pctDone);
 	
 	
-	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
 	[System.Runtime.InteropServices.ComVisible(false)]
 	public delegate void _IChilkatMailManEvents_ReadPercentDoneEventHandler([System.Runtime.InteropServices.In] int pctDone);
 }
