@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using DirectoryServicesAdapter.Lib;
+using DirectoryServicesAdapter;
 using System.IO;
 using System.Diagnostics;
 using Mqsysutils40;
@@ -103,7 +103,7 @@ Variables:
                 getPasswordsEncryted(cmd);
 
                 //create object to manage directory using factory
-                IManageDirectory mdDirectory = ManageDirectoryFactory.Create(DirectoryService.AD);
+                IManageDirectory mdDirectory = ManageDirectoryFactory.Create(DirectoryService.ActiveDirectory);
 
                 // Only the first matching command runs, in this order, so passing several command
                 // flags acts on just one of them.
@@ -126,7 +126,7 @@ Variables:
                         //go create new user
                         mdDirectory.CreateUser(sDomain, sOU, sUsername, sFirstname,
                             sLastname, sUserPassword, sAdminUser, sAdminPassword,
-                            sUserHomeDirectory, false);
+                            sUserHomeDirectory, getResetPassword(cmd));
                     }
                     else
                     {
