@@ -1,6 +1,7 @@
 // Stand-in for the Census application (namespace MqCenX20), a host program that can't be had here:
 // only the members the parts call, on a data folder of SQLite stores:
-//   Census.db          the system store: [tblProjects], [tblSettings], [tblGroups], [tblGroupMembers]
+//   Census.db          the system store: [tblProjects], [tblSettings], [tblGroups], [tblGroupMembers],
+//                      [tblUsers]
 //   Project<ID>.db     one store per project, holding its records table [tblDts] and whatever else
 //                      the project's schema script creates
 // The data folder comes from the constructor, else the appSettings key MqCenDataFolder; a relative
@@ -36,7 +37,8 @@ namespace MqCenX20
             "CREATE TABLE IF NOT EXISTS [tblProjects] ([nID] INTEGER PRIMARY KEY, [tName] TEXT NOT NULL UNIQUE, [tDataFile] TEXT NOT NULL);" +
             "CREATE TABLE IF NOT EXISTS [tblSettings] ([tName] TEXT PRIMARY KEY, [tValue] TEXT);" +
             "CREATE TABLE IF NOT EXISTS [tblGroups] ([nID] INTEGER PRIMARY KEY, [tName] TEXT NOT NULL);" +
-            "CREATE TABLE IF NOT EXISTS [tblGroupMembers] ([nGroupID] INTEGER NOT NULL, [nUserID] INTEGER NOT NULL);";
+            "CREATE TABLE IF NOT EXISTS [tblGroupMembers] ([nGroupID] INTEGER NOT NULL, [nUserID] INTEGER NOT NULL);" +
+            "CREATE TABLE IF NOT EXISTS [tblUsers] ([nID] INTEGER PRIMARY KEY, [tName] TEXT NOT NULL UNIQUE, [tPassword] TEXT, [tSignature] TEXT);";
 
         private CMqProject m_objCurrentProject;
         #endregion
