@@ -1,10 +1,12 @@
 #!/bin/bash
 # The host's part for the Web Forms / asmx code (IIS isn't here): serves a site folder with nginx and
 # fastcgi-mono-server4 on loopback until Ctrl-C (or SIGTERM), then stops both.
-# usage: run-site.sh SITE_DIR [PORT]   (PORT defaults to 8080; FastCGI listens on PORT+1000)
+# usage: run-site.sh SITE_DIR [PORT] [VPATH]   (PORT defaults to 8080; FastCGI listens on PORT+1000;
+# VPATH, the site's virtual path, defaults to /)
 set -e
-SITE_DIR="$(cd "${1:?usage: run-site.sh SITE_DIR [PORT]}" && pwd)"
+SITE_DIR="$(cd "${1:?usage: run-site.sh SITE_DIR [PORT] [VPATH]}" && pwd)"
 PORT="${2:-8080}"
+VPATH="${3:-/}"
 FCGI_PORT=$((PORT + 1000))
 RUN_DIR="$(mktemp -d /tmp/run-site.XXXXXX)"
 mkdir -p "$RUN_DIR/temp"
@@ -35,7 +37,7 @@ http {
 }
 CONF
 
-fastcgi-mono-server4 /applications=/:"$SITE_DIR"/ /socket=tcp:127.0.0.1:$FCGI_PORT > "$RUN_DIR/fastcgi.log" 2>&1 &
+fastcgi-mono-server4 /applications="$VPATH":"$SITE_DIR"/ /socket=tcp:127.0.0.1:$FCGI_PORT > "$RUN_DIR/fastcgi.log" 2>&1 &
 FCGI_PID=$!
 nginx -c "$RUN_DIR/nginx.conf" &
 NGINX_PID=$!
@@ -45,5 +47,5 @@ stop() {
     rm -rf "$RUN_DIR"
 }
 trap 'stop; exit 0' INT TERM
-echo "Serving $SITE_DIR on http://127.0.0.1:$PORT/ (Ctrl-C stops)"
+echo "Serving $SITE_DIR on http://127.0.0.1:$PORT${VPATH%/}/ (Ctrl-C stops)"
 wait $NGINX_PID

@@ -1,7 +1,9 @@
 // Stand-in for the Census application (namespace MqCenX20), a host program that can't be had here:
 // only the members the parts call, on a data folder of SQLite stores:
 //   Census.db          the system store: [tblProjects], [tblSettings], [tblGroups], [tblGroupMembers],
-//                      [tblUsers]
+//                      [tblUsers], [tblUserSettings], and per project its saved queries [tblQueries]
+//                      (a saved query is its own SQL condition on [tblDts]), fields [tblFields] (a
+//                      field is a column of [tblDts]) and views [tblViews] (a view is its URL)
 //   Project<ID>.db     one store per project, holding its records table [tblDts] and whatever else
 //                      the project's schema script creates
 // The data folder comes from the constructor, else the appSettings key MqCenDataFolder; a relative
@@ -38,7 +40,11 @@ namespace MqCenX20
             "CREATE TABLE IF NOT EXISTS [tblSettings] ([tName] TEXT PRIMARY KEY, [tValue] TEXT);" +
             "CREATE TABLE IF NOT EXISTS [tblGroups] ([nID] INTEGER PRIMARY KEY, [tName] TEXT NOT NULL);" +
             "CREATE TABLE IF NOT EXISTS [tblGroupMembers] ([nGroupID] INTEGER NOT NULL, [nUserID] INTEGER NOT NULL);" +
-            "CREATE TABLE IF NOT EXISTS [tblUsers] ([nID] INTEGER PRIMARY KEY, [tName] TEXT NOT NULL UNIQUE, [tPassword] TEXT, [tSignature] TEXT);";
+            "CREATE TABLE IF NOT EXISTS [tblUsers] ([nID] INTEGER PRIMARY KEY, [tName] TEXT NOT NULL UNIQUE, [tPassword] TEXT, [tSignature] TEXT);" +
+            "CREATE TABLE IF NOT EXISTS [tblUserSettings] ([nUserID] INTEGER NOT NULL, [tName] TEXT NOT NULL, [tValue] TEXT, PRIMARY KEY ([nUserID], [tName]));" +
+            "CREATE TABLE IF NOT EXISTS [tblQueries] ([nID] INTEGER PRIMARY KEY, [nProjectID] INTEGER NOT NULL, [tName] TEXT NOT NULL, [tWhere] TEXT NOT NULL);" +
+            "CREATE TABLE IF NOT EXISTS [tblFields] ([nID] INTEGER PRIMARY KEY, [nProjectID] INTEGER NOT NULL, [tName] TEXT NOT NULL);" +
+            "CREATE TABLE IF NOT EXISTS [tblViews] ([nID] INTEGER PRIMARY KEY, [tName] TEXT NOT NULL, [tURL] TEXT NOT NULL);";
 
         private CMqProject m_objCurrentProject;
         #endregion

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="Dashboard.asmx.cs" Class="DashEndpoint.Dashboard" %>

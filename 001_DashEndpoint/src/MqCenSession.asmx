@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="MqCenSession.cs" Class="DashEndpoint.MqCenSession" %>

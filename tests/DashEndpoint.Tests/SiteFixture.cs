@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Threading;
+using MqDBTools404;
+using Xunit;
+
+namespace DashEndpoint.Tests
+{
+    /// <summary>
+    /// The dashboard running as the README starts it (examples/WebHost/run-site.sh, on a free loopback
+    /// port, below /Dashboard as under the Census web site), on a copy of 001_DashEndpoint/src whose
+    /// session info file points at fresh Census data made by the example.
+    /// </summary>
+    public class SiteFixture : IDisposable
+    {
+        public const string SIGNATURE = DashEndpointExample.Program.SIGNATURE;
+        private readonly string m_strTempFolder = Path.Combine(Path.GetTempPath(), "DashEndpoint.Tests." + Guid.NewGuid().ToString("N"));
+        private readonly Process m_objHost;
+
+        public SiteFixture()
+        {
+            string strRoot = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(strRoot, "Suite.sln")))
+            {
+                strRoot = Path.GetDirectoryName(strRoot);
+            }
+            DataFolder = Path.Combine(m_strTempFolder, "CensusData");
+            DashEndpointExample.Program.CreateFreshData(DataFolder);
+            string strSite = Path.Combine(m_strTempFolder, "site");
+            CopySite(Path.Combine(strRoot, "001_DashEndpoint", "src"), strSite);
+            File.WriteAllText(Path.Combine(strSite, "CenSession.xml"), "<CenSession><DataFolder>" + DataFolder + "</DataFolder></CenSession>");
+
+            int intPort = FreePort();
+            m_objHost = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(strRoot, "examples", "WebHost", "run-site.sh") + "\" \"" + strSite + "\" " + intPort + " /Dashboard") { UseShellExecute = false });
+            BaseAddress = new Uri("http://127.0.0.1:" + intPort + "/Dashboard/");
+            using (DashClient objClient = new DashClient(this))
+            {
+                for (int i = 0; ; i++)
+                {
+                    try
+                    {
+                        if (objClient.Get("MqCenSession.asmx/DoesSessionExist") == HttpStatusCode.OK)
+                        {
+                            break;
+                        }
+                    }
+                    catch (AggregateException)
+                    {
+                    }
+                    Assert.True(i < 300, "The site didn't start.");
+                    Thread.Sleep(200);
+                }
+            }
+        }
+
+        public Uri BaseAddress { get; private set; }
+
+        public string DataFolder { get; private set; }
+
+        /// <summary>Runs a statement on a store of the Census data (Census.db or ProjectN.db).</summary>
+        public void Execute(string strStore, string strSQL, params object[] arrValues)
+        {
+            CMqDataStore objStore = new CMqDataStore(Path.Combine(DataFolder, strStore), cenDataStoreType.cenCurrentData);
+            try
+            {
+                objStore.Execute(strSQL, arrValues);
+            }
+            finally
+            {
+                objStore.Close();
+            }
+        }
+
+        public void Dispose()
+        {
+            Process.Start("kill", "-TERM " + m_objHost.Id).WaitForExit();
+            m_objHost.WaitForExit(10000);
+            Directory.Delete(m_strTempFolder, true);
+        }
+
+        private static void CopySite(string strFrom, string strTo)
+        {
+            Directory.CreateDirectory(strTo);
+            foreach (string strFile in Directory.GetFiles(strFrom))
+            {
+                File.Copy(strFile, Path.Combine(strTo, Path.GetFileName(strFile)));
+            }
+            foreach (string strDir in Directory.GetDirectories(strFrom).Where(strDir => !new[] { "obj", "App_Data" }.Contains(Path.GetFileName(strDir))))
+            {
+                CopySite(strDir, Path.Combine(strTo, Path.GetFileName(strDir)));
+            }
+        }
+
+        /// <summary>A free port whose FastCGI port (+1000) is free too.</summary>
+        private static int FreePort()
+        {
+            while (true)
+            {
+                TcpListener objListener = new TcpListener(IPAddress.Loopback, 0);
+                objListener.Start();
+                int intPort = ((IPEndPoint)objListener.LocalEndpoint).Port;
+                objListener.Stop();
+                if (intPort + 1000 > IPEndPoint.MaxPort)
+                {
+                    continue;
+                }
+                try
+                {
+                    objListener = new TcpListener(IPAddress.Loopback, intPort + 1000);
+                    objListener.Start();
+                    objListener.Stop();
+                    return intPort;
+                }
+                catch (SocketException)
+                {
+                }
+            }
+        }
+    }
+
+    [CollectionDefinition("Site")]
+    public class SiteCollection : ICollectionFixture<SiteFixture>
+    {
+    }
+
+    /// <summary>A browser: its own cookies (so its own session), no redirects followed.</summary>
+    public class DashClient : IDisposable
+    {
+        private readonly HttpClient m_objClient;
+
+        public DashClient(SiteFixture objSite)
+        {
+            m_objClient = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { BaseAddress = objSite.BaseAddress };
+        }
+
+        public string LastBody { get; private set; }
+
+        public HttpResponseMessage LastResponse { get; private set; }
+
+        public HttpStatusCode Get(string strPath)
+        {
+            return Answer(m_objClient.GetAsync(strPath).Result);
+        }
+
+        /// <summary>Posts form fields (name, value, name, value...) as a browser's script does.</summary>
+        public HttpStatusCode Post(string strPath, params string[] arrNameValues)
+        {
+            var colFields = Enumerable.Range(0, arrNameValues.Length / 2).Select(i => new KeyValuePair<string, string>(arrNameValues[2 * i], arrNameValues[2 * i + 1]));
+            return Answer(m_objClient.PostAsync(strPath, new FormUrlEncodedContent(colFields)).Result);
+        }
+
+        /// <summary>The page's body, failing unless it answered 200.</summary>
+        public string Page(string strPath)
+        {
+            Assert.Equal(HttpStatusCode.OK, Get(strPath));
+            return LastBody;
+        }
+
+        public void Dispose()
+        {
+            m_objClient.Dispose();
+        }
+
+        private HttpStatusCode Answer(HttpResponseMessage objResponse)
+        {
+            LastResponse = objResponse;
+            LastBody = objResponse.Content.ReadAsStringAsync().Result;
+            return objResponse.StatusCode;
+        }
+    }
+}
