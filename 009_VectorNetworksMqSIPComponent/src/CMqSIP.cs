@@ -366,8 +366,9 @@ namespace Vector.Networks.MqSIPComponent
 
             k.DeleteSubKey("Control", false);
 
-            k.OpenSubKey("InprocServer32", true);
-            k.DeleteSubKey("CodeBase", false);
+            Microsoft.Win32.RegistryKey inprocServer32 = k.OpenSubKey("InprocServer32", true);
+            inprocServer32.DeleteValue("CodeBase", false);
+            inprocServer32.Close();
             k.Close();
         }
 
