@@ -334,9 +334,9 @@ namespace MqIISUtil
         public void CreateApplication(string SiteName, string ApplicationName, string PhysicalPath)
         {
             Microsoft.Web.Administration.Site site = srvMgr.Sites[SiteName];
-            // The name is passed through as given, with no "/" added; only the physical path is
-            // expanded.
-            site.Applications.Add(ApplicationName, ParsePhysicalLocation(PhysicalPath));
+            // Stored under the "/"-prefixed path that GetApplication, ApplicationExists and
+            // DeleteApplication look up; the physical path is expanded.
+            site.Applications.Add("/" + ApplicationName, ParsePhysicalLocation(PhysicalPath));
         }
 
         /// <summary>
@@ -1353,9 +1353,8 @@ namespace MqIISUtil
                 {
                     Trace.TraceInformation("Create application from VD Info enabled");
                     MqApplicationPool mqApplicationPool = new MqApplicationPool();
-                    // Uses the untrimmed AppPoolID, while the application above uses the trimmed
-                    // one.
-                    mqApplicationPool.Name = mqVDInfo.AppPoolID;
+                    // Trimmed, as for the application above, so the pool gets the name it uses.
+                    mqApplicationPool.Name = mqVDInfo.AppPoolID.Trim();
                     
                     Trace.TraceInformation("Read AppPool instance (Aux) details");
                     if (mqVDInfo.AuxAppPoolsOn == true)
