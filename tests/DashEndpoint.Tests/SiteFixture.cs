@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Threading;
 using MqDBTools404;
+using Tests.Shared;
 using Xunit;
 
 namespace DashEndpoint.Tests
@@ -21,24 +20,19 @@ namespace DashEndpoint.Tests
     {
         public const string SIGNATURE = DashEndpointExample.Program.SIGNATURE;
         private readonly string m_strTempFolder = Path.Combine(Path.GetTempPath(), "DashEndpoint.Tests." + Guid.NewGuid().ToString("N"));
-        private readonly Process m_objHost;
+        private readonly WebSiteHost m_objHost;
 
         public SiteFixture()
         {
-            string strRoot = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(strRoot, "Suite.sln")))
-            {
-                strRoot = Path.GetDirectoryName(strRoot);
-            }
+            string strRoot = WebSiteHost.RepoRoot();
             DataFolder = Path.Combine(m_strTempFolder, "CensusData");
             DashEndpointExample.Program.CreateFreshData(DataFolder);
             string strSite = Path.Combine(m_strTempFolder, "site");
             CopySite(Path.Combine(strRoot, "001_DashEndpoint", "src"), strSite);
             File.WriteAllText(Path.Combine(strSite, "CenSession.xml"), "<CenSession><DataFolder>" + DataFolder + "</DataFolder></CenSession>");
 
-            int intPort = FreePort();
-            m_objHost = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(strRoot, "examples", "WebHost", "run-site.sh") + "\" \"" + strSite + "\" " + intPort + " /Dashboard") { UseShellExecute = false });
-            BaseAddress = new Uri("http://127.0.0.1:" + intPort + "/Dashboard/");
+            m_objHost = new WebSiteHost(strSite, "/Dashboard");
+            BaseAddress = new Uri("http://127.0.0.1:" + m_objHost.Port + "/Dashboard/");
             using (DashClient objClient = new DashClient(this))
             {
                 for (int i = 0; ; i++)
@@ -79,8 +73,7 @@ namespace DashEndpoint.Tests
 
         public void Dispose()
         {
-            Process.Start("kill", "-TERM " + m_objHost.Id).WaitForExit();
-            m_objHost.WaitForExit(10000);
+            m_objHost.Dispose();
             Directory.Delete(m_strTempFolder, true);
         }
 
@@ -94,32 +87,6 @@ namespace DashEndpoint.Tests
             foreach (string strDir in Directory.GetDirectories(strFrom).Where(strDir => !new[] { "obj", "App_Data" }.Contains(Path.GetFileName(strDir))))
             {
                 CopySite(strDir, Path.Combine(strTo, Path.GetFileName(strDir)));
-            }
-        }
-
-        /// <summary>A free port whose FastCGI port (+1000) is free too.</summary>
-        private static int FreePort()
-        {
-            while (true)
-            {
-                TcpListener objListener = new TcpListener(IPAddress.Loopback, 0);
-                objListener.Start();
-                int intPort = ((IPEndPoint)objListener.LocalEndpoint).Port;
-                objListener.Stop();
-                if (intPort + 1000 > IPEndPoint.MaxPort)
-                {
-                    continue;
-                }
-                try
-                {
-                    objListener = new TcpListener(IPAddress.Loopback, intPort + 1000);
-                    objListener.Start();
-                    objListener.Stop();
-                    return intPort;
-                }
-                catch (SocketException)
-                {
-                }
             }
         }
     }

@@ -1,12 +1,11 @@
 using System;
 using System.Configuration;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using MqCenX20;
+using Tests.Shared;
 
 namespace MqComAccess.Tests
 {
@@ -20,16 +19,11 @@ namespace MqComAccess.Tests
     {
         public const string PASSWORD = "Ag3ntPass";
         private readonly string m_strSite = Path.Combine(Path.GetTempPath(), "MqComAccess.Tests." + Guid.NewGuid().ToString("N"));
-        private readonly Process m_objHost;
+        private readonly WebSiteHost m_objHost;
 
         public RecordsServiceFixture()
         {
-            string strRoot = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(strRoot, "Suite.sln")))
-            {
-                strRoot = Path.GetDirectoryName(strRoot.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            string strStub = Path.Combine(strRoot, "stubs", "MqComAccessWS");
+            string strStub = Path.Combine(WebSiteHost.RepoRoot(), "stubs", "MqComAccessWS");
             Directory.CreateDirectory(Path.Combine(m_strSite, "bin"));
             File.Copy(Path.Combine(strStub, "Service.asmx"), Path.Combine(m_strSite, "Service.asmx"));
             File.Copy(Path.Combine(strStub, "web.config"), Path.Combine(m_strSite, "web.config"));
@@ -42,12 +36,11 @@ namespace MqComAccess.Tests
             objCenApp.CreateProject(1, "Records", Path.Combine(strStub, "Schema", "Records.sql"));
             objCenApp.SystemDataStore.Close();
 
-            int lPort = FreePort();
-            Url = "http://127.0.0.1:" + lPort + "/Service.asmx";
+            m_objHost = new WebSiteHost(m_strSite);
+            Url = "http://127.0.0.1:" + m_objHost.Port + "/Service.asmx";
             Configuration objConfig = ConfigurationManager.OpenExeConfiguration(typeof(MqRecordsMgr).Assembly.Location);
             objConfig.AppSettings.Settings["MqComAccess_ComAcessWS_Service"].Value = Url;
             objConfig.Save();
-            m_objHost = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(strRoot, "examples", "WebHost", "run-site.sh") + "\" \"" + m_strSite + "\" " + lPort) { UseShellExecute = false });
             for (int i = 0; ; i++)
             {
                 try
@@ -90,35 +83,9 @@ namespace MqComAccess.Tests
             }
         }
 
-        /// <summary>A loopback port that is free, and so is the FastCGI port 1000 above it.</summary>
-        private static int FreePort()
-        {
-            while (true)
-            {
-                TcpListener objListener = new TcpListener(IPAddress.Loopback, 0);
-                objListener.Start();
-                int lPort = ((IPEndPoint)objListener.LocalEndpoint).Port;
-                objListener.Stop();
-                if (lPort < 64000)
-                {
-                    try
-                    {
-                        objListener = new TcpListener(IPAddress.Loopback, lPort + 1000);
-                        objListener.Start();
-                        objListener.Stop();
-                        return lPort;
-                    }
-                    catch (SocketException)
-                    {
-                    }
-                }
-            }
-        }
-
         public void Dispose()
         {
-            Process.Start("kill", "-TERM " + m_objHost.Id).WaitForExit();
-            m_objHost.WaitForExit(10000);
+            m_objHost.Dispose();
             Directory.Delete(m_strSite, true);
         }
     }
