@@ -40,12 +40,12 @@ namespace MqDBTools404
 
         #region "   Properties    "
         /// <summary>The full path of the database file.</summary>
-        public string FileName { get; private set; }
+        private string FileName { get; set; }
 
         public cenDataStoreType DataStoreType { get; private set; }
 
         /// <summary>The open connection to the store; opened (and the file created) on first use.</summary>
-        public IDbConnection Connection
+        private IDbConnection Connection
         {
             get
             {
