@@ -205,8 +205,8 @@ namespace MqIISUtil
             // Seconds are converted to a TimeSpan, so 1200 becomes 20 minutes.
             newAppPool.ProcessModel.IdleTimeout = new TimeSpan(0, 0, mqAppPool.IdleTimeoutSeconds);
             newAppPool.Recycling.PeriodicRestart.Memory = mqAppPool.PeriodicRestartMemory;
-            // One configured value drives both the virtual and the private memory recycle limits.
-            newAppPool.Recycling.PeriodicRestart.PrivateMemory = mqAppPool.PeriodicRestartMemory;
+            // The private memory recycle limit has its own configured value.
+            newAppPool.Recycling.PeriodicRestart.PrivateMemory = mqAppPool.PeriodicRestartPrivateMemory;
             newAppPool.Recycling.PeriodicRestart.Requests = mqAppPool.PeriodicRestartRequests;
             // Same seconds-to-TimeSpan conversion; 86400 gives one day.
             newAppPool.Recycling.PeriodicRestart.Time = new TimeSpan(0, 0, mqAppPool.PeriodicRestartTimeSeconds);
@@ -937,7 +937,7 @@ namespace MqIISUtil
             string url = Protocol + "://" + MyHostname + Port + application.Path;
             if (ReturnDefaultDoc)
             {
-                return url + "/" + GetDefaultDoc(SiteID, ApplicationName);
+                return url.TrimEnd('/') + "/" + GetDefaultDoc(SiteID, ApplicationName);
             }
             return url;
         }      
@@ -1144,6 +1144,7 @@ namespace MqIISUtil
                         virtualDir.Name = MultiVirtualDirName + i.ToString("00");
                         CreateVirtualDirectory(virtualDir);
                     }
+                    virtualDir.Name = MultiVirtualDirName;
                 }
             }
 

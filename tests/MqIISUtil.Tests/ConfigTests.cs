@@ -77,6 +77,21 @@ namespace MqIISUtil.Tests
         }
 
         [Fact]
+        public void Commit_NumberedVirtualDirectoriesLeaveTheConfiguredNameForWriteConfig()
+        {
+            MqIISConfig objConfig = ShopConfig();
+            objConfig.MqVirtualDirectories[0].Instances = 2;
+            IISManager objIIS = new IISManager();
+            objIIS.ReadConfig(objConfig);
+            Assert.True(objIIS.Commit());
+            objIIS.WriteConfig(Folder("after.xml"));
+
+            IISManager objReader = NewManager();
+            Assert.True(objReader.VirtualDirectoryExists(SITE, "img00") && objReader.VirtualDirectoryExists(SITE, "img01"));
+            Assert.Contains("<Name>img</Name>", File.ReadAllText(Folder("after.xml")));
+        }
+
+        [Fact]
         public void Commit_ReturnsFalseWhenTheServerConfigurationCannotBeWritten()
         {
             File.WriteAllText(Folder("file"), "");

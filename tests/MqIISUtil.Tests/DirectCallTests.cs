@@ -13,12 +13,14 @@ namespace MqIISUtil.Tests
         public void CreateApplicationPool_WritesTheSettingsWithTheIdentityByName()
         {
             IISManager objIIS = NewManager();
-            objIIS.CreateApplicationPool(new MqApplicationPool { Name = "Reports", IdleTimeoutSeconds = 1200, Identity = "NetworkService", IsClassic = true });
+            objIIS.CreateApplicationPool(new MqApplicationPool { Name = "Reports", IdleTimeoutSeconds = 1200, Identity = "NetworkService", IsClassic = true, PeriodicRestartMemory = 1024000, PeriodicRestartPrivateMemory = 512000 });
             objIIS.CreateApplicationPool("Plain", "v2.0", false);
             Assert.True(objIIS.Commit());
 
             Assert.Equal("00:20:00", AppHost("//add[@name='Reports']/processModel/@idleTimeout"));
             Assert.Equal("NetworkService", AppHost("//add[@name='Reports']/processModel/@identityType"));
+            Assert.Equal("1024000", AppHost("//add[@name='Reports']/recycling/periodicRestart/@memory"));
+            Assert.Equal("512000", AppHost("//add[@name='Reports']/recycling/periodicRestart/@privateMemory"));
             Assert.Equal("Classic", AppHost("//add[@name='Reports']/@managedPipelineMode"));
             Assert.Equal("v2.0", AppHost("//add[@name='Plain']/@managedRuntimeVersion"));
             Assert.Equal("Integrated", AppHost("//add[@name='Plain']/@managedPipelineMode"));
@@ -104,6 +106,7 @@ namespace MqIISUtil.Tests
             Assert.True(objIIS.AddDefaultDocumentToApplication(SITE, "Shop", "home.aspx"));
             Assert.False(objIIS.AddDefaultDocumentToApplication(SITE, "Shop", "home.aspx"));
             Assert.True(objIIS.AddDefaultDocumentToApplication(SITE, "Shop", "index.aspx"));
+            Assert.True(objIIS.AddDefaultDocumentToApplication(SITE, "", "default.htm"));
             Assert.True(objIIS.Commit());
 
             Assert.True(File.Exists(Path.Combine(Folder("Shop"), "web.config")));
@@ -111,6 +114,7 @@ namespace MqIISUtil.Tests
             objReader.Init("websrv");
             Assert.Equal(new object[] { "home.aspx", "index.aspx" }, objReader.GetDefaultDocs(1, "Shop"));
             Assert.Equal("http://websrv/Shop/home.aspx", objReader.GetURL(1, "Shop", true));
+            Assert.Equal("http://websrv/default.htm", objReader.GetURL(1, "", true));
         }
 
         [Fact]
