@@ -55,13 +55,12 @@ namespace MqHRITActionExec
 									bool bAdded = AddFulfillmentRec(iRequestActionID, iAssetID, dsActionsDat);
 									if(bAdded)
 									{
-										// Passes iNumFulfilled + 1 because the record was just
-										// inserted and the count taken earlier does not include
-										// it. For example, with 2 of 3 fulfilled, this passes 3 of
-										// 3. AddFulfillmentRec also returns true when the row
-										// already existed, so a repeated asset is counted again
-										// here.
-										UpdateRequestAction(iRequestActionID, iNumFulfilled + 1, iNumRequested, oActionsProject, oResourceProject);
+										// Passes the rows counted again after the insert. For
+										// example, with 2 of 3 fulfilled, this passes 3 of 3.
+										// AddFulfillmentRec also returns true when the row
+										// already existed, so a repeated asset leaves the count
+										// as it was.
+										UpdateRequestAction(iRequestActionID, GetNumFulfilled(iRequestActionID, dsActionsDat), iNumRequested, oActionsProject, oResourceProject);
 									}
 							   }
 						}

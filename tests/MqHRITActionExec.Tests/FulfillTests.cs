@@ -70,12 +70,15 @@ namespace MqHRITActionExec.Tests
         }
 
         [Fact]
-        public void Fulfill_SameAssetTwice_KeepsOneRowButCountsItAgain()
+        public void Fulfill_SameAssetTwice_KeepsOneRowAndTheCount()
         {
             Assert.Equal((true, ""), Fulfill(11, 1));
             Assert.Equal((true, ""), Fulfill(11, 1));
 
             Assert.Equal("1:11", Fulfilments());
+            Assert.Equal(new object[] { "1 of 2", 6L }, Action(1));
+
+            Assert.Equal((true, ""), Fulfill(12, 1));
             Assert.Equal(new object[] { "2 of 2", (long)Constants.ACTION_STATUS_FULFILLED }, Action(1));
         }
 
