@@ -134,18 +134,11 @@ namespace MqWrkHrs
             public double CalculateWorkingTime(DateTime dtBeginDate, DateTime dtEndDate, CMqWrkCalendar objWrkCalendar) {
 
             double returnValue = default(double);
-            DateTime dtLastDate = default(DateTime);
 
-            // This must run first, because the exception-hour lookup builds DateTimes from each
-            // entry's Year. It also changes the calendar: ALL_YEARS entries get concrete years.
-            ResolveExceptionDatesInDateRange(dtBeginDate, dtEndDate, objWrkCalendar);
-
-            // dtLastDate comes back as the begin date plus the whole weeks counted, and the
-            // remainder up to dtEndDate is counted day by day. For example, with the defaults,
-            // Monday 9:00 to the following week's Wednesday 17:00 is 1 week (40 h) plus Monday to
-            // Wednesday (24 h), giving 64.
-            returnValue = CalcWrkTime_WholeWeeks(dtBeginDate, dtEndDate, ref dtLastDate, objWrkCalendar);
-            returnValue += CalcWrkTime_WithDays(dtLastDate, dtEndDate, objWrkCalendar);
+            // The whole range is counted day by day; each day's exceptions, yearly ones included,
+            // are found by IsException, so the calendar is not changed. For example, with the
+            // defaults, Monday 9:00 to the following week's Wednesday 17:00 gives 64.
+            returnValue = CalcWrkTime_WithDays(dtBeginDate, dtEndDate, objWrkCalendar);
 
             return returnValue;
         }

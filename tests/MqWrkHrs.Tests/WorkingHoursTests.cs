@@ -12,7 +12,7 @@ namespace MqWrkHrs.Tests
         private readonly CMqWrkHrs m_objWrkHrs = new CMqWrkHrs();
 
         [Fact]
-        public void CalculateWorkingTime_CountsWholeWeeksAndTheRemainingDays()
+        public void CalculateWorkingTime_CountsEachWorkingDayOfTheRange()
         {
             double dblHours = m_objWrkHrs.CalculateWorkingTime(new DateTime(2026, 12, 14, 9, 0, 0), new DateTime(2026, 12, 23, 17, 0, 0), new CMqWrkCalendar());
 
@@ -41,11 +41,11 @@ namespace MqWrkHrs.Tests
             double dblHours = m_objWrkHrs.CalculateWorkingTime(new DateTime(2026, 12, 21, 9, 0, 0), new DateTime(2026, 12, 25, 17, 0, 0), objCalendar);
 
             Assert.Equal(32, dblHours);
-            Assert.Equal(2026, objCalendar.Exceptions()[0].Year);
+            Assert.Equal(MqSDate.ALL_YEARS, objCalendar.Exceptions()[0].Year);
         }
 
         [Fact]
-        public void CalculateWorkingTime_YearlyExceptionAcrossTwoYearsGetsOneDatePerYear()
+        public void CalculateWorkingTime_YearlyExceptionAcrossTwoYearsCountsInEachAndStaysYearly()
         {
             CMqWrkCalendar objCalendar = new CMqWrkCalendar();
             objCalendar.AddExceptionDate(MqSDate.ALL_YEARS, 1, 1);
@@ -54,7 +54,37 @@ namespace MqWrkHrs.Tests
 
             // A week less Friday 1 January 2027, then Monday to Friday of the next week.
             Assert.Equal(72, dblHours);
-            Assert.Equal(new[] { 2026, 2027 }, Array.ConvertAll(objCalendar.Exceptions(), objDate => objDate.Year));
+            Assert.Equal(new[] { MqSDate.ALL_YEARS }, Array.ConvertAll(objCalendar.Exceptions(), objDate => objDate.Year));
+        }
+
+        [Fact]
+        public void CalculateWorkingTime_HolidayOnTheBeginDateOrWholeWeeksAfterItCountsNothing()
+        {
+            // 2026-03-02 is a Monday.
+            CMqWrkCalendar objCalendar = new CMqWrkCalendar();
+            objCalendar.AddExceptionDate(2026, 3, 2);
+            Assert.Equal(40, m_objWrkHrs.CalculateWorkingTime(new DateTime(2026, 3, 2, 9, 0, 0), new DateTime(2026, 3, 9, 17, 0, 0), objCalendar));
+            Assert.Equal(40, m_objWrkHrs.CalculateWorkingTime(new DateTime(2026, 3, 2, 12, 0, 0), new DateTime(2026, 3, 9, 17, 0, 0), objCalendar));
+
+            objCalendar = new CMqWrkCalendar();
+            objCalendar.AddExceptionDate(2026, 3, 9);
+            Assert.Equal(37, m_objWrkHrs.CalculateWorkingTime(new DateTime(2026, 3, 2, 12, 0, 0), new DateTime(2026, 3, 9, 17, 0, 0), objCalendar));
+            Assert.Equal(40, m_objWrkHrs.CalculateWorkingTime(new DateTime(2026, 3, 2, 9, 0, 0), new DateTime(2026, 3, 9, 17, 0, 0), objCalendar));
+        }
+
+        [Fact]
+        public void OneCalendarReused_KeepsItsHolidaysForLaterYearsAndAddWorkingHours()
+        {
+            CMqWrkCalendar objCalendar = new CMqWrkCalendar();
+            objCalendar.AddExceptionDate(2026, 3, 4);
+            objCalendar.AddExceptionDate(MqSDate.ALL_YEARS, 12, 25);
+
+            Assert.Equal(40, m_objWrkHrs.CalculateWorkingTime(new DateTime(2026, 3, 2, 9, 0, 0), new DateTime(2026, 3, 9, 17, 0, 0), objCalendar));
+            Assert.Equal(new DateTime(2026, 3, 5, 17, 0, 0), m_objWrkHrs.AddWorkingHours(new DateTime(2026, 3, 3, 17, 0, 0), 8, objCalendar));
+
+            Assert.Equal(72, m_objWrkHrs.CalculateWorkingTime(new DateTime(2026, 12, 21, 9, 0, 0), new DateTime(2027, 1, 1, 17, 0, 0), objCalendar));
+            Assert.Equal(40, m_objWrkHrs.CalculateWorkingTime(new DateTime(2028, 12, 18, 9, 0, 0), new DateTime(2028, 12, 25, 17, 0, 0), objCalendar));
+            Assert.Equal(new DateTime(2028, 12, 26, 17, 0, 0), m_objWrkHrs.AddWorkingHours(new DateTime(2028, 12, 22, 17, 0, 0), 8, objCalendar));
         }
 
         [Fact]
