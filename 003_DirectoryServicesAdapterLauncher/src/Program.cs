@@ -36,7 +36,7 @@ Manually change a user's password.
 
 /setHomeDirectory
 Set the specified AD user home directory.
-/setHomeDirectory /d='domain' /u='username' /a='admin name' /hd='c:\'
+/setHomeDirectory /d='domain' /u='username' /a='admin name' /ap='admin password' /hd='c:\'
 
 /disable
 Disable an AD user account.

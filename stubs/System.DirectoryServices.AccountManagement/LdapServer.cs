@@ -2,7 +2,8 @@
 // Server setting, started in this process the first time a principal's DirectoryEntry is asked for. It
 // answers what Mono's System.DirectoryServices sends, on the same store: simple bind (a wrong password counts
 // a failed logon), base-scope search of one entry (the filter is not read), modify-DN (a move or rename) and
-// unbind. BER as LDAPv3 (RFC 4511) needs it.
+// unbind. BER as LDAPv3 (RFC 4511) needs it. At process exit it closes its listeners and connections and
+// waits for their threads, so Mono's shutdown finds none of them in a socket call.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -19,6 +20,13 @@ namespace System.DirectoryServices.AccountManagement
         private static readonly Dictionary<string, string> m_dicServers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
+        /// The running listener and connection threads, each with what closes its socket; none starts once
+        /// Stop has run.
+        /// </summary>
+        private static readonly Dictionary<Thread, Action> m_dicThreads = new Dictionary<Thread, Action>();
+        private static bool m_bStopped;
+
+        /// <summary>
         /// Starts the domain's listener once and returns its HOST:PORT.
         /// </summary>
         internal static string Start(string strDomain)
@@ -30,21 +38,70 @@ namespace System.DirectoryServices.AccountManagement
                     string[] arrServer = DirectoryStore.Setting(strDomain, "Server").Split(':');
                     TcpListener oListener = new TcpListener(IPAddress.Parse(arrServer[0]), int.Parse(arrServer[1]));
                     oListener.Start();
+                    if (m_dicServers.Count == 0)
+                    {
+                        AppDomain.CurrentDomain.ProcessExit += (sender, e) => Stop();
+                    }
                     strServer = m_dicServers[strDomain] = arrServer[0] + ":" + ((IPEndPoint)oListener.LocalEndpoint).Port;
-                    new Thread(() =>
+                    Run(() =>
                     {
                         while (true)
                         {
                             TcpClient oClient = oListener.AcceptTcpClient();
-                            ThreadPool.QueueUserWorkItem(_ =>
-                            {
-                                // A connection that drops, or sends what the stand-in can't read, just ends.
-                                try { Serve(strDomain, oClient); } catch (Exception) { }
-                            });
+                            Run(() => Serve(strDomain, oClient), oClient.Close);
                         }
-                    }) { IsBackground = true }.Start();
+                    }, oListener.Stop);
                 }
                 return strServer;
+            }
+        }
+
+        /// <summary>
+        /// Runs actServe on a background thread that actClose ends; after Stop, only closes.
+        /// </summary>
+        private static void Run(Action actServe, Action actClose)
+        {
+            lock (m_dicThreads)
+            {
+                if (m_bStopped)
+                {
+                    actClose();
+                    return;
+                }
+                Thread oThread = new Thread(() =>
+                {
+                    // A connection that drops, or sends what the stand-in can't read, just ends; so does a
+                    // closed listener.
+                    try { actServe(); } catch (Exception) { }
+                    lock (m_dicThreads)
+                    {
+                        m_dicThreads.Remove(Thread.CurrentThread);
+                    }
+                }) { IsBackground = true };
+                m_dicThreads.Add(oThread, actClose);
+                oThread.Start();
+            }
+        }
+
+        /// <summary>
+        /// At process exit, before Mono aborts the threads still running (which this Mono can fail at, in a
+        /// socket call): closes every listener and connection and waits for their threads to end.
+        /// </summary>
+        private static void Stop()
+        {
+            KeyValuePair<Thread, Action>[] arrThreads;
+            lock (m_dicThreads)
+            {
+                m_bStopped = true;
+                arrThreads = m_dicThreads.ToArray();
+            }
+            foreach (var kvpThread in arrThreads)
+            {
+                kvpThread.Value();
+            }
+            foreach (var kvpThread in arrThreads)
+            {
+                kvpThread.Key.Join(1000);
             }
         }
 

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.DirectoryServices.AccountManagement;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using Mqsysutils40;
 using Xunit;
@@ -24,9 +25,14 @@ namespace DirectoryServicesAdapter.Tests
         #region Helpers
         private static string Launch(string strArgs, string strEventLogDir = null)
         {
+            return Launch(strArgs, strEventLogDir, out _, out _);
+        }
+
+        private static string Launch(string strArgs, string strEventLogDir, out int intExitCode, out string strError)
+        {
             var oStart = new ProcessStartInfo("mono", "DirectoryServicesAdapter.Launcher.exe " + strArgs)
             {
-                WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardOutput = true
+                WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
             };
             if (strEventLogDir != null)
             {
@@ -34,8 +40,11 @@ namespace DirectoryServicesAdapter.Tests
             }
             using (Process oProcess = Process.Start(oStart))
             {
+                Task<string> tskError = oProcess.StandardError.ReadToEndAsync();
                 string strOut = oProcess.StandardOutput.ReadToEnd();
                 oProcess.WaitForExit();
+                intExitCode = oProcess.ExitCode;
+                strError = tskError.Result;
                 return strOut;
             }
         }
@@ -119,7 +128,13 @@ namespace DirectoryServicesAdapter.Tests
         public void LockAndUnlock_ShowInIsUserLocked()
         {
             string strUser = NewUser();
-            Cmd("lock", strUser);
+            // The launcher ends as Main intends, on an unlocked and then on an already locked account.
+            for (int i = 0; i < 2; i++)
+            {
+                string strOut = Launch($"/lock /d={Domain} /u={strUser} /a={Admin} /ap={AdminPass}", null, out int intExitCode, out string strError);
+                Assert.Equal(0, intExitCode);
+                Assert.DoesNotContain("Unhandled Exception", strOut + strError);
+            }
             Assert.True(m_oDirectory.IsUserLocked(Domain, strUser, Admin, AdminPass));
             Assert.False(CanLogOn(strUser, "Start123"));
             Cmd("unlock", strUser);
