@@ -51,7 +51,7 @@ namespace DashEndpoint
             }
             catch (Exception ex)
             {
-                MqUtilsNET.MqEventLog.LogError(ex, MqUtilsNET.MqEventLog.EventLogLevel.InformationLogLevel);
+                MqUtilsNET.MqEventLog.LogError(ex, MqUtilsNET.MqEventLog.EventLogLevel.ErrorLogLevelOne);
                 throw ex;
             }
         }

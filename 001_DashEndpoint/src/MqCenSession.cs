@@ -47,6 +47,10 @@ namespace DashEndpoint
         {
             try
             {
+              // The debug session signs in with the configured account, so only a browser on
+              // this server may open it.
+              if (!HttpContext.Current.Request.IsLocal)
+                  throw new UnauthorizedAccessException("A debug session is only opened for a request from this server.");
               MqCensusSessionCore mqSession = new MqCensusSessionCore();
               mqSession.OpenSession( Properties.Settings.Default.CenUserName, Properties.Settings.Default.CenPassword, Properties.Settings.Default.CenSessionInfoFile,HttpContext.Current.Session, false);
                    

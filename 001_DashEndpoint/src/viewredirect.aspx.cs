@@ -22,7 +22,7 @@ namespace DashEndpoint
             
             if (Request.QueryString["QueryID"] != null)
             {
-                ViewURL = ViewURL + "&qry=" + Request.QueryString["QueryID"];
+                ViewURL = ViewURL + "&qry=" + HttpUtility.UrlEncode(Request.QueryString["QueryID"]);
             }
 
 
@@ -39,8 +39,8 @@ namespace DashEndpoint
             if (String.IsNullOrWhiteSpace(ViewID))
                 return "";
 
-            int viewId = System.Int32.Parse(ViewID);
-            if (viewId == 0)
+            int viewId;
+            if (!System.Int32.TryParse(ViewID, out viewId) || viewId == 0)
                 return "";
 
             return mqView.GetViewURL(viewId);

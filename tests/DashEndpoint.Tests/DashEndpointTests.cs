@@ -144,6 +144,13 @@ namespace DashEndpoint.Tests
         }
 
         [Fact]
+        public void MqCenSession_DebugSessionIsOnlyOpenedForABrowserOnThisServer()
+        {
+            Assert.Equal(500, m_objSite.FastCgiPost("MqCenSession.asmx/OpenDebugSession", "192.0.2.10"));
+            Assert.Equal(200, m_objSite.FastCgiPost("MqCenSession.asmx/OpenDebugSession", "127.0.0.1"));
+        }
+
+        [Fact]
         public void KillSession_EndsTheSession()
         {
             SignIn(m_objClient);
