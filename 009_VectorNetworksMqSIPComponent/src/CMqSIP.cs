@@ -15,22 +15,26 @@ namespace Vector.Networks.MqSIPComponent
     public class CMqSIP : IObjectSafety
     {
         #region framework
+        // The control registers with any SIP server under any credentials it is given, so it is not
+        // marked safe for untrusted callers or data: a browser scripts it only where the site's zone
+        // allows controls not marked safe.
         public int GetInterfaceSafetyOptions(ref Guid riid, out int pdwSupportedOptions, out int pdwEnabledOptions)
         {
-            pdwSupportedOptions = INTERFACESAFE_FOR_UNTRUSTED_CALLER | INTERFACESAFE_FOR_UNTRUSTED_DATA;
-            pdwEnabledOptions = INTERFACESAFE_FOR_UNTRUSTED_CALLER | INTERFACESAFE_FOR_UNTRUSTED_DATA;
+            pdwSupportedOptions = 0;
+            pdwEnabledOptions = 0;
             return S_OK;
         }
 
         public int SetInterfaceSafetyOptions(ref Guid riid, int dwOptionSetMask, int dwEnabledOptions)
         {
-            return S_OK;
+            return (dwOptionSetMask & dwEnabledOptions) == 0 ? S_OK : E_FAIL;
         }
 
         // constants for IObjectSafety interface
         private const int INTERFACESAFE_FOR_UNTRUSTED_CALLER = 0x00000001;
         private const int INTERFACESAFE_FOR_UNTRUSTED_DATA = 0x00000002;
         private const int S_OK = 0x00000000;
+        private const int E_FAIL = unchecked((int)0x80004005);
 
         #endregion
         // Constructor 
@@ -55,7 +59,7 @@ namespace Vector.Networks.MqSIPComponent
         private static Logger objLogger;
         
         private static SipClient objClient;
-        private System.Threading.Timer stateTimer;
+        private static System.Threading.Timer stateTimer;
 
         #endregion
         // Event deligate
@@ -130,6 +134,17 @@ namespace Vector.Networks.MqSIPComponent
         {
             try
             {
+                // A new registration replaces the previous one's keep-alive and client.
+                if (mblnKeepAliveOn)
+                {
+                    stateTimer.Dispose();
+                    mblnKeepAliveOn = false;
+                }
+                if (objClient != null)
+                {
+                    objClient.Disconnect();
+                }
+
                 objClient = new SipClient(mstrVOIPServer, mintVOIPServerPort,
                     mstrVOIPUser, mstrVOIPPwd);
 
@@ -183,7 +198,7 @@ namespace Vector.Networks.MqSIPComponent
             catch (Exception ex)
             {
                 LogMsg(ex.Message, System.Diagnostics.EventLogEntryType.Error);
-
+                throw;
             }
         }
 

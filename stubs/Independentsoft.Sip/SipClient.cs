@@ -62,9 +62,10 @@ namespace Independentsoft.Sip
             new Thread(() => ReceiveLoop(objSocket)) { IsBackground = true, Name = "SipClient" }.Start();
         }
 
+        /// <summary>Closes the socket; a client that never connected has none.</summary>
         public void Disconnect()
         {
-            m_objSocket.Close();
+            m_objSocket?.Close();
         }
 
         /// <summary>Sends a request and waits for its final response, answering one challenge.</summary>

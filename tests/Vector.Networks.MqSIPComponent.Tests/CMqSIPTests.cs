@@ -137,15 +137,17 @@ namespace Vector.Networks.MqSIPComponent.Tests
         }
 
         [Fact]
-        public void ObjectSafety_IsSafeForUntrustedCallersAndData()
+        public void ObjectSafety_IsNotMarkedSafeForUntrustedCallersOrData()
         {
             CMqSIP objSIP = new CMqSIP();
             Guid objIID = Guid.Empty;
 
             Assert.Equal(0, objSIP.GetInterfaceSafetyOptions(ref objIID, out int intSupported, out int intEnabled));
-            Assert.Equal(3, intSupported);
-            Assert.Equal(3, intEnabled);
-            Assert.Equal(0, objSIP.SetInterfaceSafetyOptions(ref objIID, 3, 3));
+            Assert.Equal(0, intSupported);
+            Assert.Equal(0, intEnabled);
+            Assert.NotEqual(0, objSIP.SetInterfaceSafetyOptions(ref objIID, 1, 1));
+            Assert.NotEqual(0, objSIP.SetInterfaceSafetyOptions(ref objIID, 2, 2));
+            Assert.Equal(0, objSIP.SetInterfaceSafetyOptions(ref objIID, 3, 0));
         }
 
         [Fact]
