@@ -21,7 +21,7 @@ namespace DirectoryServicesAdapter.Launcher
             //Create new Parameter list
             Parameters = new StringDictionary();
             // The = and : separators are also split inside values. Split is capped at 3 parts, so
-            // in "/hd=c:\x" the value becomes "c:\x" whole.
+            // in "/hd=c:\x" the value becomes "c:\x" whole; a separate value is never split.
             Regex regexSplitter = new Regex(@"^-{1,2}|^/|=|:", RegexOptions.IgnoreCase | RegexOptions.Compiled);
             Regex regexQuoteTrimmer = new Regex(@"^['""]?(.*?)['""]?$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
@@ -34,6 +34,11 @@ namespace DirectoryServicesAdapter.Launcher
                 // Results of the split: 1 part is a bare value, 2 parts a flag alone, and 3 parts
                 // a flag with an inline value. Element 0 is empty when a flag prefix was present.
                 Splits = regexSplitter.Split(Arg, 3);
+                // An argument without a flag prefix is a value, kept whole even when it holds = or :
+                if (Splits[0].Length > 0)
+                {
+                    Splits = new string[] { Arg };
+                }
                 switch (Splits.Length)
                 {
                     //Found a value without a parameter flag?

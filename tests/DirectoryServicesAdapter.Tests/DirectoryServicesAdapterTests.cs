@@ -157,6 +157,9 @@ namespace DirectoryServicesAdapter.Tests
             string strUser = NewUser();
             Cmd("changeOU", strUser, "/ou=" + Leavers);
             Assert.Equal($"CN={strUser},{Leavers}", (string)Stored(strUser).Attribute("distinguishedName"));
+            // The OU as a separate argument, its = signs kept.
+            Cmd("changeOU", strUser, "/ou " + Staff);
+            Assert.Equal($"CN={strUser},{Staff}", (string)Stored(strUser).Attribute("distinguishedName"));
         }
 
         [Fact]
