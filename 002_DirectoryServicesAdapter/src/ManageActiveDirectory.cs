@@ -65,13 +65,17 @@ namespace DirectoryServicesAdapter
                 try
                 {
                     // The bind is expected to fail. The exception is swallowed so the loop can go
-                    // on counting attempts.
-                    new DirectoryEntry(userProps.Path, userName, "BADpassword123..").RefreshCache();
+                    // on counting attempts; each entry is disposed with its connection.
+                    using (var badEntry = new DirectoryEntry(userProps.Path, userName, "BADpassword123.."))
+                    {
+                        badEntry.RefreshCache();
+                    }
                 }
                 catch
                 {
                 }
             }
+            userProps.Dispose();
         }
 
         public void EnableAccount(string domain, string userName, string admin, string adminPass)
@@ -118,26 +122,28 @@ namespace DirectoryServicesAdapter
             {
                 ou = null;
             }
-            // Create a new user account context
-            var userContex = new PrincipalContext(ContextType.Domain, domain, 
-                ou, admin, adminPass);
+            // Create a new user account context; it and the new user are disposed at the end
+            using (var userContex = new PrincipalContext(ContextType.Domain, domain, 
+                ou, admin, adminPass))
             // The last argument is true, so the account is created enabled and tmpPass must
             // satisfy the domain password policy when Save runs.
-            var user = new UserPrincipal(userContex, userName, tmpPass, true);
-            user.GivenName = firstName;
-            user.Surname = lastName;
-            user.PasswordNotRequired = false;
-            if (resetPasswordOnLogon)
+            using (var user = new UserPrincipal(userContex, userName, tmpPass, true))
             {
-                // The expiry is set before Save, so it is written with the new account and the
-                // user has to change the password at first logon.
-                user.ExpirePasswordNow();
+                user.GivenName = firstName;
+                user.Surname = lastName;
+                user.PasswordNotRequired = false;
+                if (resetPasswordOnLogon)
+                {
+                    // The expiry is set before Save, so it is written with the new account and the
+                    // user has to change the password at first logon.
+                    user.ExpirePasswordNow();
+                }
+                if (!string.IsNullOrWhiteSpace(homeDirectory))
+                {
+                    user.HomeDirectory = homeDirectory;
+                }
+                user.Save();
             }
-            if (!string.IsNullOrWhiteSpace(homeDirectory))
-            {
-                user.HomeDirectory = homeDirectory;
-            }
-            user.Save();
         }
 
 
@@ -207,6 +213,11 @@ namespace DirectoryServicesAdapter
             catch (COMException ex)
             {
                 throw new Exception(ex.Message);
+            }
+            finally
+            {
+                uEntry.Dispose();
+                newOUEntry.Dispose();
             }
         }
 

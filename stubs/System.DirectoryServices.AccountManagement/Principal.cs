@@ -7,7 +7,7 @@ using System.Xml.Linq;
 
 namespace System.DirectoryServices.AccountManagement
 {
-    public abstract class Principal
+    public abstract class Principal : IDisposable
     {
         #region Declarations
         /// <summary>
@@ -77,6 +77,11 @@ namespace System.DirectoryServices.AccountManagement
                 oRoot.Descendants("member").Where(o => o.Value == SamAccountName).Remove();
                 return 0;
             });
+        }
+
+        /// <summary>Nothing to release: each GetUnderlyingObject entry belongs to its caller.</summary>
+        public void Dispose()
+        {
         }
 
         public object GetUnderlyingObject()

@@ -10,7 +10,7 @@ namespace System.DirectoryServices.AccountManagement
         Domain = 1
     }
 
-    public class PrincipalContext
+    public class PrincipalContext : IDisposable
     {
         public PrincipalContext(ContextType contextType, string name, string userName, string password)
             : this(contextType, name, null, userName, password)
@@ -37,5 +37,10 @@ namespace System.DirectoryServices.AccountManagement
         internal string Container { get; }
         internal string UserName { get; }
         internal string Password { get; }
+
+        /// <summary>Nothing to release: the stand-in holds no connection; each call reads the store file.</summary>
+        public void Dispose()
+        {
+        }
     }
 }
