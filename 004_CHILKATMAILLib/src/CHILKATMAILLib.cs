@@ -117,6 +117,9 @@ namespace CHILKATMAILLib
             System.Threading.Monitor.Enter(this);
             try
             {
+                // No sink is held before the first add or after the last remove.
+                if (null == m_aEventSinkHelpers)
+                    return;
                 int nCount = m_aEventSinkHelpers.Count;
                 for (int index = 0; index < nCount; index++)
                 {
@@ -175,6 +178,9 @@ namespace CHILKATMAILLib
             System.Threading.Monitor.Enter(this);
             try
             {
+                // No sink is held before the first add or after the last remove.
+                if (null == m_aEventSinkHelpers)
+                    return;
                 int nCount = m_aEventSinkHelpers.Count;
                 for (int index = 0; index < nCount; index++)
                 {

@@ -131,10 +131,15 @@ namespace CHILKATMAILLib.Tests
         [Fact]
         public void LastUnsubscribe_ReleasesTheConnectionPointAndTheNextSubscribeLooksItUpAgain()
         {
+            // Removing with no sink held, before the first add and after the last remove, does nothing.
+            m_objEvents.ReadPercentDone -= OnRead;
+            m_objEvents.SendPercentDone -= OnSend;
             m_objEvents.ReadPercentDone += OnRead;
             TestConnectionPoint objFirstPoint = m_objContainer.Current;
 
             m_objEvents.ReadPercentDone -= OnRead;
+            m_objEvents.ReadPercentDone -= OnRead;
+            m_objEvents.SendPercentDone -= OnSend;
             m_objEvents.ReadPercentDone += OnRead;
 
             Assert.Equal(2, m_objContainer.LookedUp.Count);
