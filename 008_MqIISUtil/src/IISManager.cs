@@ -41,8 +41,8 @@ namespace MqIISUtil
         /// </summary>
         public IISManager()
         {
-            // Every instance adds an event log listener to the process-wide Trace listeners, so
-            // logging starts before any other call.
+            // Every instance makes sure the process-wide Trace listeners hold the event log
+            // listener, so logging starts before any other call.
             EnableLoggingToEventLog();
             Trace.TraceInformation("mqIISUtil started");
 
@@ -109,26 +109,29 @@ namespace MqIISUtil
             Trace.TraceInformation("Config IIS batch file location, " + BatchFile);
             // Only the exit code decides the result. A non-zero code returns false, and the read
             // output is not inspected.
-            var process = new Process();
-            var startInfo = new ProcessStartInfo(BatchFile);
-            startInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            startInfo.RedirectStandardOutput = true;
-            startInfo.RedirectStandardError = true;
-            startInfo.UseShellExecute = false;
-            startInfo.CreateNoWindow = true;
-            process.StartInfo = startInfo;
-            process.Start();
-            // Standard output is read to the end before WaitForExit so the child cannot block on a
-            // full output pipe.
-            var errors = process.StandardOutput.ReadToEnd();
-            process.WaitForExit();
-            if (process.ExitCode != 0)
+            using (var process = new Process())
             {
-                Trace.TraceError(String.Format("ConfigIIS.Bat error, ExitCode was {0}", process.ExitCode));
-                return false;
+                var startInfo = new ProcessStartInfo(BatchFile);
+                startInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                startInfo.RedirectStandardOutput = true;
+                startInfo.RedirectStandardError = true;
+                startInfo.UseShellExecute = false;
+                startInfo.CreateNoWindow = true;
+                process.StartInfo = startInfo;
+                process.Start();
+                // The error output is drained in the background and standard output is read to the
+                // end before WaitForExit, so the child cannot block on a full pipe.
+                process.BeginErrorReadLine();
+                var errors = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                if (process.ExitCode != 0)
+                {
+                    Trace.TraceError(String.Format("ConfigIIS.Bat error, ExitCode was {0}", process.ExitCode));
+                    return false;
+                }
+                Trace.TraceInformation(BatchFile + ", completed without known error");
+                return true;
             }
-            Trace.TraceInformation(BatchFile + ", completed without known error");
-            return true;
         }
 
         /// <summary>
@@ -140,7 +143,11 @@ namespace MqIISUtil
             // With AutoFlush on, each trace entry is written out at once instead of waiting for
             // the listener to be flushed or closed.
             Trace.AutoFlush = true;
-            Trace.Listeners.Add(myWriter);
+            // One event log listener serves the process, so each entry is logged once.
+            if (!Trace.Listeners.OfType<MqEventLogTraceListener>().Any())
+            {
+                Trace.Listeners.Add(myWriter);
+            }
             Trace.TraceInformation("Logging started, logging to event log");
         }
 
@@ -164,7 +171,9 @@ namespace MqIISUtil
         {
             Trace.TraceInformation("Logging stopped");
             Trace.AutoFlush = false;
-            // Remove by name only matches the file listener added by EnableLoggingToFile.
+            // Remove by name only matches the file listener added by EnableLoggingToFile; it is
+            // closed first, which releases the log file.
+            Trace.Listeners["mqIISUtil"]?.Close();
             Trace.Listeners.Remove("mqIISUtil");
         }
 
@@ -485,8 +494,8 @@ namespace MqIISUtil
                     ProgramFilesDirectory = Environment.GetEnvironmentVariable("ProgramFiles(x86)");
                 }
                 // For example, "$PROGFILES$\Demo" becomes "C:\Program Files (x86)\Demo" when that
-                // is the x86 folder.
-                return physicalLocation.Replace("$PROGFILES$", ProgramFilesDirectory);
+                // is the x86 folder. The token is matched in any case, as checked above.
+                return System.Text.RegularExpressions.Regex.Replace(physicalLocation, System.Text.RegularExpressions.Regex.Escape("$PROGFILES$"), m => ProgramFilesDirectory, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             }
             else
             {
@@ -519,14 +528,14 @@ namespace MqIISUtil
 
             Microsoft.Web.Administration.Application application;
             // An empty ApplicationName targets the site's first application. A non-empty name is
-            // used as the full path, with no "/" added.
+            // the application's path, its leading "/" added when missing.
             if (mqVirtualDirectory.ApplicationName == string.Empty)
             {
                 application = site.Applications[0];
             }
             else
             {
-                application = site.Applications[mqVirtualDirectory.ApplicationName];
+                application = site.Applications["/" + mqVirtualDirectory.ApplicationName.TrimStart('/')];
             }
 
             VirtualDirectory vir = application.VirtualDirectories.CreateElement();
@@ -1350,7 +1359,8 @@ namespace MqIISUtil
 
             try
             {
-                if (CreateAppPool)
+                // A pool is made only for a pool id that names one, as the application uses it.
+                if (CreateAppPool && !string.IsNullOrWhiteSpace(mqVDInfo.AppPoolID))
                 {
                     Trace.TraceInformation("Create application from VD Info enabled");
                     MqApplicationPool mqApplicationPool = new MqApplicationPool();
@@ -1374,7 +1384,7 @@ namespace MqIISUtil
                 }
                 else
                 {
-                    Trace.TraceInformation("Create application from VD Info not enabled");
+                    Trace.TraceInformation("Create application from VD Info not enabled, or no AppPoolID");
                 }
             }
             catch

@@ -121,5 +121,17 @@ namespace MqIISUtil.Tests
             Assert.Equal("HelpPool00", objReader.GetApplication(SITE, "Help00").ApplicationPoolName);
             Assert.Equal("help.aspx", objReader.GetDefaultDoc(1, "Help"));
         }
+
+        [Fact]
+        public void ReadVDInfo_BlankPoolIDCreatesNoPool()
+        {
+            IISManager objIIS = NewManager();
+            objIIS.ReadVDInfo(new CMqVDInfo { WebSite = 1, VDName = "Blank", VDPath = Folder("Blank"), AppPoolID = " " }, true);
+
+            Assert.True(objIIS.Commit());
+            IISManager objReader = NewManager();
+            Assert.True(objReader.ApplicationExists(SITE, "Blank"));
+            Assert.False(objReader.ApplicationPoolExists(""));
+        }
     }
 }

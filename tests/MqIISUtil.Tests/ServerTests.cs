@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace MqIISUtil.Tests
@@ -17,11 +18,8 @@ namespace MqIISUtil.Tests
             IISManager objIIS = new IISManager();
             objIIS.EnableLoggingToFile(Folder("iis.log"));
             objIIS.Init();
-            TraceListener objListener = Trace.Listeners["mqIISUtil"];
             objIIS.DisableLogging();
             objIIS.Init("afterwards");
-            // The log file stays open (unshared) until its listener is closed.
-            objListener.Close();
 
             string strLog = File.ReadAllText(Folder("iis.log"));
             Assert.Contains("Using default IIS server", strLog);
@@ -55,6 +53,13 @@ namespace MqIISUtil.Tests
 
             Assert.True(objIIS.ExecuteConfigIISBat("/bin/true"));
             Assert.False(objIIS.ExecuteConfigIISBat("/bin/false"));
+
+            // A script that writes much to its error output still ends.
+            File.WriteAllText(Folder("noisy.sh"), "#!/bin/sh\nhead -c 1000000 /dev/zero >&2\n");
+            Process.Start("chmod", "+x " + Folder("noisy.sh")).WaitForExit();
+            Task<bool> tskRun = Task.Run(() => objIIS.ExecuteConfigIISBat(Folder("noisy.sh")));
+            Assert.True(tskRun.Wait(30000), "The script didn't end.");
+            Assert.True(tskRun.Result);
         }
 
         [Fact]
