@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Runtime.InteropServices;
 using Microsoft.Web.Administration;
 using System.Diagnostics;
@@ -495,7 +496,7 @@ namespace MqIISUtil
                 }
                 // For example, "$PROGFILES$\Demo" becomes "C:\Program Files (x86)\Demo" when that
                 // is the x86 folder. The token is matched in any case, as checked above.
-                return System.Text.RegularExpressions.Regex.Replace(physicalLocation, System.Text.RegularExpressions.Regex.Escape("$PROGFILES$"), m => ProgramFilesDirectory, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                return Regex.Replace(physicalLocation, Regex.Escape("$PROGFILES$"), m => ProgramFilesDirectory, RegexOptions.IgnoreCase);
             }
             else
             {
