@@ -23,8 +23,8 @@ namespace DashEndpoint
             {
                 MqUtilsNET.MqEventLog.LogInformation("Dashboard.asmx GetPercentage called");
 
-                DashBoardProvider dashBoardeProvider = (DashBoardProvider)Enum.Parse(typeof(DashBoardProvider), Provider);
-                MqDashBoard.IDashBoardDataProvider DashboardDataProvider = MqDashBoard.DashBoardFactory.CreateDashBoardDataProvider(dashBoardeProvider);
+                DashBoardProvider dashBoardProvider = (DashBoardProvider)Enum.Parse(typeof(DashBoardProvider), Provider);
+                MqDashBoard.IDashBoardDataProvider DashboardDataProvider = MqDashBoard.DashBoardFactory.CreateDashBoardDataProvider(dashBoardProvider);
 
                 return DashboardDataProvider.GetPercentage(TotalProjectName, TotalQueryID, SubsetProjectName, SubsetQueryID);
 
@@ -43,8 +43,8 @@ namespace DashEndpoint
             try
             {
                 MqUtilsNET.MqEventLog.LogInformation("Dashboard.asmx GetCountGroupBy called");
-                DashBoardProvider dashBoardeProvider = (DashBoardProvider)Enum.Parse(typeof(DashBoardProvider), Provider);
-                MqDashBoard.IDashBoardDataProvider DashboardDataProvider = MqDashBoard.DashBoardFactory.CreateDashBoardDataProvider(dashBoardeProvider);
+                DashBoardProvider dashBoardProvider = (DashBoardProvider)Enum.Parse(typeof(DashBoardProvider), Provider);
+                MqDashBoard.IDashBoardDataProvider DashboardDataProvider = MqDashBoard.DashBoardFactory.CreateDashBoardDataProvider(dashBoardProvider);
 
                 return DashboardDataProvider.GetCountGroupBy(ProjectName, QueryID, GroupByFieldID);
 
@@ -65,8 +65,8 @@ namespace DashEndpoint
             {
                 MqUtilsNET.MqEventLog.LogInformation("Dashboard.asmx GetCountGroupByTop called");
 
-                DashBoardProvider dashBoardeProvider = (DashBoardProvider)Enum.Parse(typeof(DashBoardProvider), Provider);
-                MqDashBoard.IDashBoardDataProvider DashboardDataProvider = MqDashBoard.DashBoardFactory.CreateDashBoardDataProvider(dashBoardeProvider);
+                DashBoardProvider dashBoardProvider = (DashBoardProvider)Enum.Parse(typeof(DashBoardProvider), Provider);
+                MqDashBoard.IDashBoardDataProvider DashboardDataProvider = MqDashBoard.DashBoardFactory.CreateDashBoardDataProvider(dashBoardProvider);
 
                 return DashboardDataProvider.GetCountGroupByTop(  ProjectName,  QueryID, GroupByFieldID,  TopRecordsLimit, ShowOtherColumn);
                
@@ -88,8 +88,8 @@ namespace DashEndpoint
             {
                 MqUtilsNET.MqEventLog.LogInformation("Dashboard.asmx GetCount called");
 
-                DashBoardProvider dashBoardeProvider = (DashBoardProvider)Enum.Parse(typeof(DashBoardProvider), Provider);
-                MqDashBoard.IDashBoardDataProvider DashboardDataProvider = MqDashBoard.DashBoardFactory.CreateDashBoardDataProvider(dashBoardeProvider);
+                DashBoardProvider dashBoardProvider = (DashBoardProvider)Enum.Parse(typeof(DashBoardProvider), Provider);
+                MqDashBoard.IDashBoardDataProvider DashboardDataProvider = MqDashBoard.DashBoardFactory.CreateDashBoardDataProvider(dashBoardProvider);
 
                 XElement Result = DashboardDataProvider.GetCount(ProjectName, QueryID);
 
@@ -116,8 +116,8 @@ namespace DashEndpoint
             {
                 MqUtilsNET.MqEventLog.LogInformation("Dashboard.asmx GetData called");
 
-                DashBoardProvider dashBoardeProvider = (DashBoardProvider)Enum.Parse(typeof(DashBoardProvider), Provider);
-                MqDashBoard.IDashBoardDataProvider DashboardDataProvider = MqDashBoard.DashBoardFactory.CreateDashBoardDataProvider(dashBoardeProvider);
+                DashBoardProvider dashBoardProvider = (DashBoardProvider)Enum.Parse(typeof(DashBoardProvider), Provider);
+                MqDashBoard.IDashBoardDataProvider DashboardDataProvider = MqDashBoard.DashBoardFactory.CreateDashBoardDataProvider(dashBoardProvider);
 
                 return DashboardDataProvider.GetData(ProjectName, QueryID);
 
