@@ -173,14 +173,14 @@ namespace DashEndpoint
 
                 //Order bdLayout
                 MqDashBoard.DashBoardLayout bdLayout = new MqDashBoard.DashBoardLayout(SettingsString);
-                string s = bdLayout.GetSettingsString();
+                string orderedSettings = bdLayout.GetSettingsString();
 
                 //Get Pref
                 MqDashBoard.DashBoardProvider DashBoardProvider = (MqDashBoard.DashBoardProvider )Enum.Parse(typeof(MqDashBoard.DashBoardProvider), Properties.Settings.Default.DashBoardPreferencesProvider);
                 MqDashBoard.IDashBoardPreferences prefProvider = MqDashBoard.DashBoardFactory.CreateDashBoardPreferences(DashBoardProvider); 
 
                 //Save
-                prefProvider.SetSettingsString(s);
+                prefProvider.SetSettingsString(orderedSettings);
                                                                 
 
             }
