@@ -123,11 +123,11 @@ namespace DirectoryServicesAdapter
                 ou = null;
             }
             // Create a new user account context; it and the new user are disposed at the end
-            using (var userContex = new PrincipalContext(ContextType.Domain, domain, 
+            using (var userContext = new PrincipalContext(ContextType.Domain, domain, 
                 ou, admin, adminPass))
             // The last argument is true, so the account is created enabled and tmpPass must
             // satisfy the domain password policy when Save runs.
-            using (var user = new UserPrincipal(userContex, userName, tmpPass, true))
+            using (var user = new UserPrincipal(userContext, userName, tmpPass, true))
             {
                 user.GivenName = firstName;
                 user.Surname = lastName;
