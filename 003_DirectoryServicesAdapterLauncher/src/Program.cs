@@ -100,7 +100,7 @@ Variables:
                 getLogging(cmd);
                 // Must run before any get* call, because ParsePassword reads _bPasswordsEncrypted
                 // while the values are being read.
-                getPasswordsEncryted(cmd);
+                getPasswordsEncrypted(cmd);
 
                 //create object to manage directory using factory
                 IManageDirectory mdDirectory = ManageDirectoryFactory.Create(DirectoryService.ActiveDirectory);
@@ -411,7 +411,7 @@ Variables:
         /// A value of ENCRYPTED in any case turns on decryption for /up and /ap. Any other value,
         /// or no /p, leaves passwords as they were given.
         /// </summary>
-        private static string getPasswordsEncryted(argument command)
+        private static string getPasswordsEncrypted(argument command)
         {
             string sType = "";
             if (command["p"] != null)
