@@ -8,7 +8,7 @@ namespace CHILKATMAILLib {
     /// </summary>
     [ComImportAttribute()]
     [GuidAttribute("51A0888C-0170-44DE-8C2C-835BA870D06F")]
-    [TypeLibTypeAttribute(((short)(4160)))]
+    [TypeLibTypeAttribute(4160)]
     public interface IChilkatEmailBundle {
         
         /// <summary>
@@ -77,7 +77,7 @@ namespace CHILKATMAILLib {
     /// </summary>
     [ComImportAttribute()]
     [GuidAttribute("CCB7FB40-F4EC-4678-9202-52798DA78ABA")]
-    [TypeLibTypeAttribute(((short)(4160)))]
+    [TypeLibTypeAttribute(4160)]
     public interface IChilkatMailMan {
         
         /// <summary>

@@ -9,7 +9,7 @@ namespace CHILKATMAILLib
     /// must match its vtable, because calls may be bound by slot rather than by DispId. Reordering,
     /// inserting or removing members breaks those calls.
     /// </summary>
-    [ComImport, TypeLibType((short) 0x1040), Guid("D12FB216-99DA-4EB3-9CC0-C0F760B174A0")]
+    [ComImport, TypeLibType(0x1040), Guid("D12FB216-99DA-4EB3-9CC0-C0F760B174A0")]
     public interface IChilkatCSP
     {
         [return: MarshalAs(UnmanagedType.Interface)]

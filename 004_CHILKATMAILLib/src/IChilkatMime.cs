@@ -9,7 +9,7 @@ namespace CHILKATMAILLib
     /// Wraps the IDL item 'CHILKATMAILLib.IChilkatMime'. 
     /// </summary>
     [ComImport()]
-    [TypeLibTypeAttribute(((short)(4160)))]
+    [TypeLibTypeAttribute(4160)]
     [GuidAttribute("5ACAE4B8-62D9-4124-A58A-9B1258B77E99")]
     public interface IChilkatMime
     {
