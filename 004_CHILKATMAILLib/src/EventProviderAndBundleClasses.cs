@@ -72,7 +72,7 @@ namespace CHILKATMAILLib
             // the component's event interface.
             System.Guid var_IID = new Guid(new byte[] { 249, 46, 47, 4, 199, 47, 89, 71, 172, 48, 222, 27, 172, 1, 248, 249 });
             m_ConnectionPointContainer.FindConnectionPoint(ref var_IID, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.UCOMIConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
