@@ -27,19 +27,19 @@ namespace CHILKATMAILLib
         /// COM calls this with a progress value. If no read handler is set on this sink, the call
         /// is ignored.
         /// </summary>
-        public void ReadPercentDone(int a)
+        public void ReadPercentDone(int pctDone)
         {
             if (null != m_ReadPercentDoneDelegate)
             {
-                m_ReadPercentDoneDelegate(a);
+                m_ReadPercentDoneDelegate(pctDone);
             }
         }
 
-        public void SendPercentDone(int a)
+        public void SendPercentDone(int pctDone)
         {
             if (null != m_SendPercentDoneDelegate)
             {
-                m_SendPercentDoneDelegate(a);
+                m_SendPercentDoneDelegate(pctDone);
             }
         }
 
