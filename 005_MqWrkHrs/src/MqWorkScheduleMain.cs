@@ -428,8 +428,6 @@ namespace MqWrkHrs
                 TimeSpan tmSpn = dtActualWrkEndTime.TimeOfDay.Subtract(dtActualWrkBeginTime.TimeOfDay);
                 if (tmSpn.TotalHours > 0) {
                     returnValue = tmSpn.TotalHours;
-                    dtActualWrkBeginTime = dtActualWrkBeginTime;
-                    dtActualWrkEndTime = dtActualWrkEndTime;
                 }
 
             }
