@@ -400,8 +400,6 @@ namespace MqWrkHrs
             dtActualWrkBeginTime = default(DateTime);
             dtActualWrkEndTime = default(DateTime);
 
-            double dblHoursBetweenWork = 0.0d;
-
             MqWorkingDay objWorkingDay = objWrkCalendar.WorkingDays[(int)(dtBeginDate.DayOfWeek)];
 
             // A day on the exception list contributes nothing.
@@ -508,7 +506,6 @@ namespace MqWrkHrs
             double sngTempHrs = default(double);
             DateTime dtTempActualWrkBeginTime = default(DateTime);
             DateTime dtTempActualWrkEndTime = default(DateTime);
-            DateTime dtActualWrkBeginTime = default(DateTime);
             DateTime dtActualWrkEndTime = default(DateTime);
 
             if (dblHrsToAdd > 0d) {
@@ -549,7 +546,6 @@ namespace MqWrkHrs
             DateTime dtTempActualWrkBeginTime = default(DateTime);
             DateTime dtTempActualWrkEndTime = default(DateTime);
             DateTime dtActualWrkBeginTime = default(DateTime);
-            DateTime dtActualWrkEndTime = default(DateTime);
 
             if (dblHrsToSubtract != 0) {
                 while (dblHrsToSubtract > 0d) {
