@@ -199,13 +199,13 @@ namespace MqWrkHrs
 
             // Only exceptions from the begin date to dtLastDate are counted here. Tail days are
             // excluded later by IsException.
-            double intHrsToSubtractForExceptions = GetExceptionHoursInDateRange(dtBeginDate, dtLastDate, objWrkCalendar);
+            double dblHrsToSubtractForExceptions = GetExceptionHoursInDateRange(dtBeginDate, dtLastDate, objWrkCalendar);
 
             // Whole-week hours minus exception hours. For example, 2 weeks × 40 = 80, and one
             // exception on a Wednesday leaves 72.
-            intHrsToSubtractForExceptions = intNumValidWeeks * objWrkCalendar.TotalWorkingHrsPerWeek() - intHrsToSubtractForExceptions;
+            dblHrsToSubtractForExceptions = intNumValidWeeks * objWrkCalendar.TotalWorkingHrsPerWeek() - dblHrsToSubtractForExceptions;
 
-            returnValue = intHrsToSubtractForExceptions;
+            returnValue = dblHrsToSubtractForExceptions;
 
             return returnValue;
 
@@ -225,22 +225,22 @@ namespace MqWrkHrs
             // would then fail at arrYears[0], so the end year must not precede the begin year.
             int[] arrYears = GetYearsArrayInDateRange(dtBeginDate, dtEndDate);
 
-            int idxToRemove = default(int);
+            int idx = default(int);
 
-            for (idxToRemove = 0; idxToRemove <= (objWrkCalendar.Exceptions().Length - 1); idxToRemove++) {
-                if (objWrkCalendar.Exceptions()[idxToRemove].Year == MqSDate.ALL_YEARS) {
+            for (idx = 0; idx <= (objWrkCalendar.Exceptions().Length - 1); idx++) {
+                if (objWrkCalendar.Exceptions()[idx].Year == MqSDate.ALL_YEARS) {
 
                     // The recurring entry is rewritten in place to the first year of the range,
                     // and each later year gets its own added entry. For a range from year Y to
                     // Y+2, the entry becomes year Y and entries for Y+1 and Y+2 are added. On
                     // later calls it counts as a fixed date, even if the new range covers other
                     // years.
-                    objWrkCalendar.Exceptions()[idxToRemove].Year = arrYears[0];
+                    objWrkCalendar.Exceptions()[idx].Year = arrYears[0];
 
                     int intIter = default(int);
 
                     for (intIter = 1; intIter <= (arrYears.Length - 1); intIter++) {
-                        objWrkCalendar.AddExceptionDate(arrYears[intIter], objWrkCalendar.Exceptions()[idxToRemove].Month, objWrkCalendar.Exceptions()[idxToRemove].Day);
+                        objWrkCalendar.AddExceptionDate(arrYears[intIter], objWrkCalendar.Exceptions()[idx].Month, objWrkCalendar.Exceptions()[idx].Day);
                     }
                 }
             }
@@ -503,7 +503,7 @@ namespace MqWrkHrs
         private DateTime AddWrkHrs(DateTime dtBeginDate, double dblHrsToAdd, CMqWrkCalendar objWrkCalendar) {
 
             DateTime returnValue = default(DateTime);
-            double sngTempHrs = default(double);
+            double dblTempHrs = default(double);
             DateTime dtTempActualWrkBeginTime = default(DateTime);
             DateTime dtTempActualWrkEndTime = default(DateTime);
             DateTime dtActualWrkEndTime = default(DateTime);
@@ -513,16 +513,16 @@ namespace MqWrkHrs
                     // The window end is a day later, so it is always on another date and each pass
                     // runs to that day's scheduled end. The schedule needs at least one working
                     // day with positive hours, or this loop never ends.
-                    sngTempHrs = GetWrkTimeOnDay(dtBeginDate, dtBeginDate.AddDays(1), out dtTempActualWrkBeginTime, out dtTempActualWrkEndTime, objWrkCalendar);
+                    dblTempHrs = GetWrkTimeOnDay(dtBeginDate, dtBeginDate.AddDays(1), out dtTempActualWrkBeginTime, out dtTempActualWrkEndTime, objWrkCalendar);
 
-                    if (sngTempHrs >= dblHrsToAdd) {
+                    if (dblTempHrs >= dblHrsToAdd) {
                         // The result falls inside the day's hours. For example, Monday 16:00 plus
                         // 3 h: Monday yields 1, then Tuesday 9:00 + 2 gives 11:00. An exact fit
                         // ends at the scheduled end rather than moving to the next day.
                         dtActualWrkEndTime = dtTempActualWrkBeginTime.AddHours(dblHrsToAdd);
                         dblHrsToAdd = 0;
                     } else {
-                        dblHrsToAdd -= sngTempHrs; //Sub-tract and loop back around
+                        dblHrsToAdd -= dblTempHrs; //Sub-tract and loop back around
                         dtBeginDate = dtBeginDate.Date.AddDays(1);
                     }
                 }
@@ -542,7 +542,7 @@ namespace MqWrkHrs
         /// <remarks></remarks>
         private DateTime SubtractWrkHrs(DateTime dtBeginDate, double dblHrsToSubtract, CMqWrkCalendar objWrkCalendar) {
 
-            double sngTempHrs = default(double);
+            double dblTempHrs = default(double);
             DateTime dtTempActualWrkBeginTime = default(DateTime);
             DateTime dtTempActualWrkEndTime = default(DateTime);
             DateTime dtActualWrkBeginTime = default(DateTime);
@@ -551,15 +551,15 @@ namespace MqWrkHrs
                 while (dblHrsToSubtract > 0d) {
                     // The window runs from midnight to the current moment, so it ends at that
                     // moment or at the scheduled end, whichever is earlier.
-                    sngTempHrs = GetWrkTimeOnDay(dtBeginDate.Date, dtBeginDate, out dtTempActualWrkBeginTime, out dtTempActualWrkEndTime, objWrkCalendar);
+                    dblTempHrs = GetWrkTimeOnDay(dtBeginDate.Date, dtBeginDate, out dtTempActualWrkBeginTime, out dtTempActualWrkEndTime, objWrkCalendar);
 
-                    if (sngTempHrs >= dblHrsToSubtract) {
+                    if (dblTempHrs >= dblHrsToSubtract) {
                         // Counts back from the window's end. For example, Tuesday 10:00 minus 3 h:
                         // Tuesday yields 1, then Monday 17:00 − 2 gives 15:00.
                         dtActualWrkBeginTime = dtTempActualWrkEndTime.AddHours(-dblHrsToSubtract);
                         dblHrsToSubtract = 0;
                     } else {
-                        dblHrsToSubtract -= sngTempHrs; //Sub-tract and loop back around
+                        dblHrsToSubtract -= dblTempHrs; //Sub-tract and loop back around
                         // One minute before midnight lands late on the previous day, so that day's
                         // whole scheduled hours fall inside the next window.
                         dtBeginDate = dtBeginDate.Date.AddMinutes(-1);
