@@ -22,7 +22,7 @@ namespace MqComAccess {
         public MqRecordsMgr() {
             // These fixed credentials authenticate the SOAP transport; the per-call user name and
             // password are passed separately to the service.
-            _mService.Credentials = (ICredentials)new NetworkCredential(_mUserAccount, _mPassword);
+            _mService.Credentials = new NetworkCredential(_mUserAccount, _mPassword);
             // Sends the Authorization header on later requests without first waiting for a 401
             // challenge.
             _mService.PreAuthenticate = true;
@@ -46,7 +46,7 @@ namespace MqComAccess {
         /// </summary>
         public MqRecordsMgr(ComAcessWS.Service Service) {
             _mService = Service;
-            _mService.Credentials = (ICredentials)new NetworkCredential(_mUserAccount, _mPassword);
+            _mService.Credentials = new NetworkCredential(_mUserAccount, _mPassword);
             _mService.PreAuthenticate = true;
         }
         
