@@ -18,7 +18,7 @@ namespace MqHRITActionExec
 
 				   MqCenX20.CMqProject oResourceProject = OpenProject(Constants.RESOURCE_PROJECT_ID, objCenApp);
 				   MqCenX20.CMqProject oActionsProject = OpenProject(Constants.ACTIONS_PROJECT_ID, objCenApp);
-				   VNDBUtils.VNDataStore dsActionsDat = new VNDBUtils.VNDataStore((MqDBTools404.CMqDataStore)(MqCenUtilsNET.MqCenUtils.GetDataStore((MqDBTools404.CMqDataStoreCollection)(oActionsProject.GetAllDataStores()), MqDBTools404.cenDataStoreType.cenCurrentData)));
+				   VNDBUtils.VNDataStore dsActionsDat = new VNDBUtils.VNDataStore(MqCenUtilsNET.MqCenUtils.GetDataStore(oActionsProject.GetAllDataStores(), MqDBTools404.cenDataStoreType.cenCurrentData));
 
                     int iAssetRequestID = MqCenUtilsNET.MqCenUtils.IfNullL(GetValueOfField(oActionsProject, iRequestActionID, Constants.FLD_ACTIONS_ASSET_REQUEST_ID));
 					int iNumRequested = MqCenUtilsNET.MqCenUtils.IfNullL(GetValueOfField(oResourceProject, iAssetRequestID, Constants.FLD_ASSETS_NUM_REQUESTED));
@@ -105,7 +105,7 @@ namespace MqHRITActionExec
 				bool bIsApprovalStatus = false;
 
 				DataSet dsRes = vnDSAssetsDat.ExecuteQuery(sSQL);
-				using (DataTable dtResults = (DataTable)dsRes.Tables[0])
+				using (DataTable dtResults = dsRes.Tables[0])
 				{
 					if (dtResults.Rows.Count > 0)
 					{
@@ -358,7 +358,7 @@ namespace MqHRITActionExec
 		{	
 			try
 			{
-				MqCenInt.IMqERecordsMgr oRecMgr = (MqCenInt.IMqERecordsMgr)(object)objProject.Record;
+				MqCenInt.IMqERecordsMgr oRecMgr = (MqCenInt.IMqERecordsMgr)objProject.Record;
 				return oRecMgr.GetValueOfField(iRecID, sFieldName);
 			}
 			catch(Exception oEx)
@@ -383,7 +383,7 @@ namespace MqHRITActionExec
 				{
 
 					var oGroupMgr = new MqCenX20.CMqGroupMgr();
-					MqCenInt.IMqGroupMgr objGroupMgr = (MqCenInt.IMqGroupMgr)(object)oGroupMgr;  
+					MqCenInt.IMqGroupMgr objGroupMgr = (MqCenInt.IMqGroupMgr)oGroupMgr;  
 					objGroupMgr.Initialize(dsUsers.MQDataStore);
 
 					//get employee groups...
