@@ -392,10 +392,10 @@ namespace MqHRITActionExec
 					// The groups are separated by semicolons. A group counts only on an exact
 					// match with an entry returned by GetGroups, and the entries are compared as
 					// objects.
-					var arrApprovers = sGroups.Split(';');
-					foreach(string sApprover in arrApprovers)
+					var arrNoApprGrps = sGroups.Split(';');
+					foreach(string sNoApprGrp in arrNoApprGrps)
 					{
-						if(arrGroups.Contains<object>(sApprover))
+						if(arrGroups.Contains<object>(sNoApprGrp))
 						{
 							bRetVal = true;
 							break;
