@@ -123,7 +123,7 @@ namespace MqIISUtil
                 // The error output is drained in the background and standard output is read to the
                 // end before WaitForExit, so the child cannot block on a full pipe.
                 process.BeginErrorReadLine();
-                var errors = process.StandardOutput.ReadToEnd();
+                var output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
                 if (process.ExitCode != 0)
                 {
@@ -429,8 +429,8 @@ namespace MqIISUtil
             else
             {
                 Trace.TraceInformation("Application doesn't exists");
-                string testphysicalLocation = ParsePhysicalLocation(mqApplication.PhysicalLocation);
-                newApplication = site.Applications.Add("/" + mqApplication.Name, testphysicalLocation);
+                string physicalLocation = ParsePhysicalLocation(mqApplication.PhysicalLocation);
+                newApplication = site.Applications.Add("/" + mqApplication.Name, physicalLocation);
             }
             
             // The location has the form "SiteName/AppName". For example, site "Default Web Site"
@@ -1028,8 +1028,8 @@ namespace MqIISUtil
             Microsoft.Web.Administration.Configuration config = srvMgr.GetApplicationHostConfiguration();
             // The section is addressed at the site location in applicationhost.config, so
             // overriding is allowed for that site only.
-            ConfigurationSection testSection = config.GetSection(Configuartion, SiteName);
-            testSection.OverrideMode = Microsoft.Web.Administration.OverrideMode.Allow;
+            ConfigurationSection section = config.GetSection(Configuartion, SiteName);
+            section.OverrideMode = Microsoft.Web.Administration.OverrideMode.Allow;
         }
 
         /// <summary>
@@ -1040,8 +1040,8 @@ namespace MqIISUtil
         {            
             Microsoft.Web.Administration.Configuration config = srvMgr.GetApplicationHostConfiguration();
             // No location is given, so the change applies server-wide.
-            ConfigurationSection testSection = config.GetSection(Configuartion);            
-            testSection.OverrideMode = Microsoft.Web.Administration.OverrideMode.Allow;
+            ConfigurationSection section = config.GetSection(Configuartion);            
+            section.OverrideMode = Microsoft.Web.Administration.OverrideMode.Allow;
         }
         #endregion
         #region CONFIG FUNCTIONS
@@ -1093,8 +1093,8 @@ namespace MqIISUtil
         public void WriteConfig(string ConfigPathFileName)
         {
             Trace.TraceInformation("Write config file, " + ConfigPathFileName);
-            string str2 = XMLHelper.SerializeObject<MqIISConfig>(this._mqIISConfig);
-            System.IO.File.WriteAllText(ConfigPathFileName, str2);
+            string xmlString = XMLHelper.SerializeObject<MqIISConfig>(this._mqIISConfig);
+            System.IO.File.WriteAllText(ConfigPathFileName, xmlString);
         }
 
         /// <summary>
