@@ -23,7 +23,7 @@ namespace MqIISUtil
     {
         /// <summary>
         /// Set only by Init() or Init(ServerName). Every other member assumes one of them has
-        /// already run, or that Commit() called one through ProcesssMqIISConfig.
+        /// already run, or that Commit() called one through ProcessMqIISConfig.
         /// </summary>
         private ServerManager srvMgr; //For IIS 7, Microsoft.Web.Administration.ServerManager: for IIS 6.0 DirectoryEntry or another WMI provider. http://msdn.microsoft.com/en-us/library/bb763173(v=vs.90).aspx
         private MqIISConfig _mqIISConfig;
@@ -733,7 +733,7 @@ namespace MqIISUtil
             return existRes;
         }
         #endregion
-        #region ANONYMOUS AUTHENTCATION
+        #region ANONYMOUS AUTHENTICATION
         /// <summary>
         /// Disable anonymous user to location
         /// </summary>
@@ -1100,7 +1100,7 @@ namespace MqIISUtil
         /// <summary>
         /// Process mqIISConfig object
         /// </summary>
-        private void ProcesssMqIISConfig()
+        private void ProcessMqIISConfig()
         {
             // Connects the ServerManager first, because everything below works on it. A remote
             // server in the config wins over any earlier Init call.
@@ -1215,7 +1215,7 @@ namespace MqIISUtil
             }
         }
         #endregion
-        #region IMPORT MAPPED VD INFORMTION
+        #region IMPORT MAPPED VD INFORMATION
         /// <summary>
         /// Read VD Information - used to manage mapped vd
         /// </summary>
@@ -1339,7 +1339,7 @@ namespace MqIISUtil
                     Trace.TraceInformation("AuxVDsOn = True, Read VD Info AuxiliaryVDs count");
                     int iMultiTimes = mqVDInfo.AuxiliaryVDs;
                     // Auxiliary entries become numbered instances; see the suffix scheme in
-                    // ProcesssMqIISConfig.
+                    // ProcessMqIISConfig.
                     app.Instances = iMultiTimes;              
                 }
                 else
@@ -1352,7 +1352,7 @@ namespace MqIISUtil
                 Trace.TraceInformation("VD Info instance (Aux) details failure - " + e.Message);
             }
 
-            // Tells ProcesssMqIISConfig to give each numbered application its own numbered pool.
+            // Tells ProcessMqIISConfig to give each numbered application its own numbered pool.
             app.CreateAppPoolInstances = mqVDInfo.AuxAppPoolsOn;
 
             Trace.TraceInformation("Add Application / VD to mqIISConfig");
@@ -1407,7 +1407,7 @@ namespace MqIISUtil
             if (this._mqIISConfig != null)
             {
                 Trace.TraceInformation("Process mqIISConfig object");                
-                ProcesssMqIISConfig();
+                ProcessMqIISConfig();
             }
             else
             {

@@ -53,7 +53,7 @@ namespace MqIISUtil
         #region APPLICATION OR VIRTUAL DIRECTORY
         bool ApplicationOrVirtualDirectoryExists(string SiteName, string Name);
         #endregion
-        #region ANONYMOUS AUTHENTCATION
+        #region ANONYMOUS AUTHENTICATION
         void DisableAnonymousUser(string Location);
         void EnableWindowsAuthentication(string Location);
         void DisableWindowsAuthentication(string Location);
