@@ -42,7 +42,7 @@ namespace Vector.Networks.MqSIPComponent
         {
         }
 
-        #region Varibale Declaration
+        #region Variable Declaration
         private static string mstrVOIPServer;
         private static string mstrVOIPUser;
         private static string mstrLocalIP;
@@ -62,7 +62,7 @@ namespace Vector.Networks.MqSIPComponent
         private static System.Threading.Timer stateTimer;
 
         #endregion
-        // Event deligate
+        // Event delegate
         private MyEventHandler displayCallerHandler;
 
         public event MyEventHandler DisplayCaller
