@@ -5,8 +5,8 @@ namespace Vector.Networks.MqSIPComponent
 {
     #region IObjectSafety
     /*
-    Implementing IObjectSafety to tell it's safe to insert the COM component into
-    IE.
+    Implementing IObjectSafety to tell IE which safety options the COM component
+    supports.
     */
     [ComImport(),
     GuidAttribute("CB5BDC81-93C1-11CF-8F20-00805F2CD064"),
